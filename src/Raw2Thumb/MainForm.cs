@@ -35,7 +35,7 @@ namespace Raw2Thumb
 				for (int i = 0; i <= files.Count - 1; i++)
 				{
 					string ext = Path.GetExtension(files[i]);
-					string p = Path.GetDirectoryName(files[i]) + "\\";
+					string p = Path.GetDirectoryName(files[i]) + Path.DirectorySeparatorChar;
 					string dir = Path.GetFileName(files[i]);
 					string fis = Path.GetFileNameWithoutExtension(files[i]);
 					if (!File.Exists(p + fis + ".jpg") && !File.Exists(p + dir + ".jpg"))
@@ -138,7 +138,7 @@ namespace Raw2Thumb
 			if (FolderBrowserDialog1.ShowDialog() == DialogResult.Cancel)
 				return;
 			Schoon();
-			string[] files2 = Directory.GetFiles(FolderBrowserDialog1.SelectedPath + "\\", "*.*", SearchOption.TopDirectoryOnly);
+			string[] files2 = Directory.GetFiles(FolderBrowserDialog1.SelectedPath + Path.DirectorySeparatorChar, "*.*", SearchOption.TopDirectoryOnly);
 			foreach (string file2 in files2)
 				if (Raw.Contains("*" + Path.GetExtension(file2).ToLowerInvariant()))
 					files.Add(file2);

@@ -1,0 +1,118 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Raw2Thumb.Tests
+{
+	// MainForm under Xvfb, with stubs/ on PATH for dcrawMS.exe; its modal dialogs are answered on the UI thread.
+	public class MainFormTests : IDisposable
+	{
+		readonly string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+		readonly MainForm form = new MainForm();
+		readonly Timer timer = new Timer { Interval = 100 };
+		readonly Queue<string> answers = new Queue<string>();
+		readonly List<string> said = new List<string>();
+
+		public MainFormTests()
+		{
+			Directory.CreateDirectory(dir);
+			foreach (string name in new[] { "photo.dng", "rgb.psd" })
+				File.Copy(PsdTests.Data(name), Path.Combine(dir, name));
+			// each dialog that opens is noted (a message box by its text) and answered with the next button
+			timer.Tick += (s, e) =>
+			{
+				foreach (Form f in new ArrayList(Application.OpenForms))
+					if (f != form)
+					{
+						said.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f) ?? f.Text);
+						string answer = answers.Count > 0 ? answers.Dequeue() : "Cancel";
+						f.Controls.OfType<Button>().First(b => b.Text == answer).PerformClick();
+					}
+			};
+			timer.Start();
+			form.Show();
+		}
+
+		public void Dispose()
+		{
+			timer.Dispose();
+			form.Dispose();
+			Directory.Delete(dir, true);
+		}
+
+		string Jpg(string name) => Path.Combine(dir, name + ".jpg");
+
+		void Drop(params string[] names)
+		{
+			var data = new DataObject(DataFormats.FileDrop, names.Select(n => Path.Combine(dir, n)).ToArray());
+			typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance)
+				.Invoke(form.btnDrop, new object[] { new DragEventArgs(data, 0, 0, 0, DragDropEffects.All, DragDropEffects.All) });
+		}
+
+		void AssertConverted()
+		{
+			Assert.Equal(new[] { "photo", "rgb" }, form.ListBox1.Items.Cast<string>().OrderBy(s => s));
+			foreach (string name in new[] { "photo.dng", "rgb.psd" })
+				using (var thumb = Image.FromFile(Jpg(name)))
+					Assert.True(thumb.Width <= 240 && thumb.Height <= 240 && Math.Max(thumb.Width, thumb.Height) == 240);
+			Assert.NotNull(form.PictureBox1.Image);
+		}
+
+		[Fact]
+		public void StartsWithItsBackgroundAndTheListHeightOfItsLoadHandler()
+		{
+			Assert.NotNull(form.PictureBox1.BackgroundImage);
+			Assert.Equal(238, form.ListBox1.Height);
+		}
+
+		[Fact]
+		public void DropConvertsNewFilesOnlyAndNothingWhenDeclined()
+		{
+			answers.Enqueue("Yes");
+			Drop("photo.dng", "rgb.psd");
+			AssertConverted();
+			DateTime written = File.GetLastWriteTimeUtc(Jpg("photo.dng"));
+
+			answers.Enqueue("OK");
+			Drop("photo.dng", "rgb.psd");
+			Assert.Equal(written, File.GetLastWriteTimeUtc(Jpg("photo.dng")));
+
+			File.Delete(Jpg("photo.dng"));
+			File.Delete(Jpg("rgb.psd"));
+			answers.Enqueue("No");
+			Drop("photo.dng", "rgb.psd");
+			Assert.Equal(new[] { "(RAW-file list)" }, form.ListBox1.Items.Cast<string>());
+			Assert.Empty(Directory.GetFiles(dir, "*.jpg"));
+			Assert.Equal(new[] { "Found 2 new RAW images.\nCopy all as thumbnail?", "No new photo found", "Found 2 new RAW images.\nCopy all as thumbnail?" }, said);
+		}
+
+		[Fact]
+		public void FolderConvertsItsRawFilesOnly()
+		{
+			File.WriteAllText(Path.Combine(dir, "notes.txt"), "");
+			form.FolderBrowserDialog1.SelectedPath = dir;
+			answers.Enqueue("OK");
+			answers.Enqueue("Yes");
+			form.btnFolder.PerformClick();
+			AssertConverted();
+			Assert.Equal(2, Directory.GetFiles(dir, "*.jpg").Length);
+		}
+
+		[Fact]
+		public void SelectionConvertsTheChosenFiles()
+		{
+			form.OpenFileDialog1.InitialDirectory = dir;
+			form.OpenFileDialog1.FileName = "\"photo.dng\" \"rgb.psd\"";
+			answers.Enqueue("Open");
+			answers.Enqueue("Yes");
+			form.btnSelect.PerformClick();
+			AssertConverted();
+		}
+	}
+}
