@@ -24,15 +24,19 @@ namespace Raw2Thumb.Tests
 			Directory.CreateDirectory(dir);
 			foreach (string name in new[] { "photo.dng", "rgb.psd" })
 				File.Copy(PsdTests.Data(name), Path.Combine(dir, name));
-			// each dialog that opens is noted (a message box by its text) and answered with the next button
+			// each dialog that opens is noted (a message box by its text) and answered with the next button, or closed
 			timer.Tick += (s, e) =>
 			{
 				foreach (Form f in new ArrayList(Application.OpenForms))
-					if (f != form)
+					if (f != form && f.Visible)
 					{
 						said.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance)?.GetValue(f) ?? f.Text);
-						string answer = answers.Count > 0 ? answers.Dequeue() : "Cancel";
-						f.Controls.OfType<Button>().First(b => b.Text == answer).PerformClick();
+						string answer = answers.Count > 0 ? answers.Dequeue() : null;
+						Button button = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text == answer);
+						if (button != null)
+							button.PerformClick();
+						else
+							f.Close();
 					}
 			};
 			timer.Start();
