@@ -18,11 +18,12 @@ namespace Raw2Thumb.Tests
 		readonly Timer timer = new Timer { Interval = 100 };
 		readonly Queue<string> answers = new Queue<string>();
 		readonly List<string> said = new List<string>();
+		static readonly string[] photos = { "photo.dng", "rgb.psd" };
 
 		public MainFormTests()
 		{
 			Directory.CreateDirectory(dir);
-			foreach (string name in new[] { "photo.dng", "rgb.psd" })
+			foreach (string name in photos)
 				File.Copy(PsdTests.Data(name), Path.Combine(dir, name));
 			// each dialog that opens is noted (a message box by its text) and answered with the next button, or closed
 			timer.Tick += (s, e) =>
@@ -52,9 +53,9 @@ namespace Raw2Thumb.Tests
 
 		string Jpg(string name) => Path.Combine(dir, name + ".jpg");
 
-		void Drop(params string[] names)
+		void Drop()
 		{
-			var data = new DataObject(DataFormats.FileDrop, names.Select(n => Path.Combine(dir, n)).ToArray());
+			var data = new DataObject(DataFormats.FileDrop, photos.Select(n => Path.Combine(dir, n)).ToArray());
 			typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance)
 				.Invoke(form.btnDrop, new object[] { new DragEventArgs(data, 0, 0, 0, DragDropEffects.All, DragDropEffects.All) });
 		}
@@ -62,9 +63,9 @@ namespace Raw2Thumb.Tests
 		void AssertConverted()
 		{
 			Assert.Equal(new[] { "photo", "rgb" }, form.ListBox1.Items.Cast<string>().OrderBy(s => s));
-			foreach (string name in new[] { "photo.dng", "rgb.psd" })
+			foreach (string name in photos)
 				using (var thumb = Image.FromFile(Jpg(name)))
-					Assert.True(thumb.Width <= 240 && thumb.Height <= 240 && Math.Max(thumb.Width, thumb.Height) == 240);
+					Assert.Equal(240, Math.Max(thumb.Width, thumb.Height));
 			Assert.NotNull(form.PictureBox1.Image);
 		}
 
@@ -79,18 +80,18 @@ namespace Raw2Thumb.Tests
 		public void DropConvertsNewFilesOnlyAndNothingWhenDeclined()
 		{
 			answers.Enqueue("Yes");
-			Drop("photo.dng", "rgb.psd");
+			Drop();
 			AssertConverted();
 			DateTime written = File.GetLastWriteTimeUtc(Jpg("photo.dng"));
 
 			answers.Enqueue("OK");
-			Drop("photo.dng", "rgb.psd");
+			Drop();
 			Assert.Equal(written, File.GetLastWriteTimeUtc(Jpg("photo.dng")));
 
 			File.Delete(Jpg("photo.dng"));
 			File.Delete(Jpg("rgb.psd"));
 			answers.Enqueue("No");
-			Drop("photo.dng", "rgb.psd");
+			Drop();
 			Assert.Equal(new[] { "(RAW-file list)" }, form.ListBox1.Items.Cast<string>());
 			Assert.Empty(Directory.GetFiles(dir, "*.jpg"));
 			Assert.Equal(new[] { "Found 2 new RAW images.\nCopy all as thumbnail?", "No new photo found", "Found 2 new RAW images.\nCopy all as thumbnail?" }, said);
