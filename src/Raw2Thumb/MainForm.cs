@@ -75,7 +75,14 @@ namespace Raw2Thumb
 									pr.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
 									pr.StartInfo.CreateNoWindow = true;
 									pr.Start();
-									img = (Bitmap)Image.FromStream(pr.StandardOutput.BaseStream);
+									try
+									{
+										img = new Bitmap(Image.FromStream(pr.StandardOutput.BaseStream));
+									}
+									catch (ArgumentException)
+									{
+										img = null;
+									}
 								}
 							}
 							if (img != null)
@@ -120,7 +127,8 @@ namespace Raw2Thumb
 			Schoon();
 			string[] filePaths = (string[])e.Data.GetData(DataFormats.FileDrop);
 			foreach (string path in filePaths)
-				files.Add(path);
+				if ((Raw + ",").Contains("*" + Path.GetExtension(path).ToLowerInvariant() + ","))
+					files.Add(path);
 			Thumbnails();
 		}
 
@@ -140,7 +148,7 @@ namespace Raw2Thumb
 			Schoon();
 			string[] files2 = Directory.GetFiles(FolderBrowserDialog1.SelectedPath + Path.DirectorySeparatorChar, "*.*", SearchOption.TopDirectoryOnly);
 			foreach (string file2 in files2)
-				if (Raw.Contains("*" + Path.GetExtension(file2).ToLowerInvariant()))
+				if ((Raw + ",").Contains("*" + Path.GetExtension(file2).ToLowerInvariant() + ","))
 					files.Add(file2);
 			Thumbnails();
 		}
@@ -154,7 +162,7 @@ namespace Raw2Thumb
 				return;
 			Schoon();
 			foreach (string file2 in OpenFileDialog1.FileNames)
-				if (Raw.Contains("*" + Path.GetExtension(file2).ToLowerInvariant()))
+				if ((Raw + ",").Contains("*" + Path.GetExtension(file2).ToLowerInvariant() + ","))
 					files.Add(file2);
 			Thumbnails();
 		}

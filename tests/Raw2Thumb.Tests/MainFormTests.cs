@@ -53,16 +53,17 @@ namespace Raw2Thumb.Tests
 
 		string Jpg(string name) => Path.Combine(dir, name + ".jpg");
 
+		// the photos are dropped with a folder and a file that is no photo
 		void Drop()
 		{
-			var data = new DataObject(DataFormats.FileDrop, photos.Select(n => Path.Combine(dir, n)).ToArray());
+			var data = new DataObject(DataFormats.FileDrop, photos.Concat(new[] { "sub", "notes.txt" }).Select(n => Path.Combine(dir, n)).ToArray());
 			typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance)
 				.Invoke(form.btnDrop, new object[] { new DragEventArgs(data, 0, 0, 0, DragDropEffects.All, DragDropEffects.All) });
 		}
 
-		void AssertConverted()
+		void AssertConverted(params string[] unreadable)
 		{
-			Assert.Equal(new[] { "photo", "rgb" }, form.ListBox1.Items.Cast<string>().OrderBy(s => s));
+			Assert.Equal(new[] { "photo", "rgb" }.Concat(unreadable).OrderBy(s => s), form.ListBox1.Items.Cast<string>().OrderBy(s => s));
 			foreach (string name in photos)
 				using (var thumb = Image.FromFile(Jpg(name)))
 					Assert.Equal(240, Math.Max(thumb.Width, thumb.Height));
@@ -79,6 +80,8 @@ namespace Raw2Thumb.Tests
 		[Fact]
 		public void DropConvertsNewFilesOnlyAndNothingWhenDeclined()
 		{
+			Directory.CreateDirectory(Path.Combine(dir, "sub"));
+			File.WriteAllText(Path.Combine(dir, "notes.txt"), "");
 			answers.Enqueue("Yes");
 			Drop();
 			AssertConverted();
@@ -100,7 +103,8 @@ namespace Raw2Thumb.Tests
 		[Fact]
 		public void FolderConvertsItsRawFilesOnly()
 		{
-			File.WriteAllText(Path.Combine(dir, "notes.txt"), "");
+			foreach (string name in new[] { "notes.txt", "README", "notes.c" })
+				File.WriteAllText(Path.Combine(dir, name), "");
 			form.FolderBrowserDialog1.SelectedPath = dir;
 			answers.Enqueue("OK");
 			answers.Enqueue("Yes");
@@ -110,14 +114,16 @@ namespace Raw2Thumb.Tests
 		}
 
 		[Fact]
-		public void SelectionConvertsTheChosenFiles()
+		public void SelectionConvertsTheChosenFilesAndGoesOnPastOneDcrawCannotRead()
 		{
+			File.WriteAllText(Path.Combine(dir, "bad.dng"), "");
 			form.OpenFileDialog1.InitialDirectory = dir;
-			form.OpenFileDialog1.FileName = "\"photo.dng\" \"rgb.psd\"";
+			form.OpenFileDialog1.FileName = "\"bad.dng\" \"photo.dng\" \"rgb.psd\"";
 			answers.Enqueue("Open");
 			answers.Enqueue("Yes");
 			form.btnSelect.PerformClick();
-			AssertConverted();
+			AssertConverted("bad");
+			Assert.False(File.Exists(Jpg("bad.dng")));
 		}
 	}
 }
