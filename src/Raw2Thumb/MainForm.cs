@@ -114,6 +114,12 @@ namespace Raw2Thumb
 			MessageBox.Show(str, "", MessageBoxButtons.OK);
 		}
 
+		// a whole entry of Raw: no extension, or one that only begins a listed one, is no RAW file
+		private bool IsRaw(string file)
+		{
+			return (Raw + ",").Contains("*" + Path.GetExtension(file).ToLowerInvariant() + ",");
+		}
+
 		private void Schoon()
 		{
 			ListBox1.Items.Clear();
@@ -127,7 +133,7 @@ namespace Raw2Thumb
 			Schoon();
 			string[] filePaths = (string[])e.Data.GetData(DataFormats.FileDrop);
 			foreach (string path in filePaths)
-				if ((Raw + ",").Contains("*" + Path.GetExtension(path).ToLowerInvariant() + ","))
+				if (IsRaw(path))
 					files.Add(path);
 			Thumbnails();
 		}
@@ -148,7 +154,7 @@ namespace Raw2Thumb
 			Schoon();
 			string[] files2 = Directory.GetFiles(FolderBrowserDialog1.SelectedPath + Path.DirectorySeparatorChar, "*.*", SearchOption.TopDirectoryOnly);
 			foreach (string file2 in files2)
-				if ((Raw + ",").Contains("*" + Path.GetExtension(file2).ToLowerInvariant() + ","))
+				if (IsRaw(file2))
 					files.Add(file2);
 			Thumbnails();
 		}
@@ -162,7 +168,7 @@ namespace Raw2Thumb
 				return;
 			Schoon();
 			foreach (string file2 in OpenFileDialog1.FileNames)
-				if ((Raw + ",").Contains("*" + Path.GetExtension(file2).ToLowerInvariant() + ","))
+				if (IsRaw(file2))
 					files.Add(file2);
 			Thumbnails();
 		}
