@@ -1,5 +1,3 @@
-using System.Drawing.Imaging;
-
 namespace Raw2Thumb
 {
 	public class ConvKernel

@@ -1,11 +1,9 @@
 using System;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using System.Collections.ObjectModel;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
-using System.Windows.Forms.VisualStyles;
 
 namespace Raw2Thumb
 {
