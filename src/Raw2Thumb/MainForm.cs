@@ -33,13 +33,13 @@ namespace Raw2Thumb
 				for (int i = 0; i <= files.Count - 1; i++)
 				{
 					string ext = Path.GetExtension(files[i]);
-					string p = Path.GetDirectoryName(files[i]) + Path.DirectorySeparatorChar;
-					string dir = Path.GetFileName(files[i]);
-					string fis = Path.GetFileNameWithoutExtension(files[i]);
-					if (!File.Exists(p + fis + ".jpg") && !File.Exists(p + dir + ".jpg"))
+					string dir = Path.GetDirectoryName(files[i]) + Path.DirectorySeparatorChar;
+					string name = Path.GetFileName(files[i]);
+					string baseName = Path.GetFileNameWithoutExtension(files[i]);
+					if (!File.Exists(dir + baseName + ".jpg") && !File.Exists(dir + name + ".jpg"))
 					{
-						ListBox1.Items.Add(fis);
-						fileList[Lst1Sel] = p + fis + ext;
+						ListBox1.Items.Add(baseName);
+						fileList[Lst1Sel] = dir + baseName + ext;
 						Lst1Sel += 1;
 					}
 				}
