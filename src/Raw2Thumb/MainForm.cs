@@ -171,7 +171,7 @@ namespace Raw2Thumb
 			Thumbnails();
 		}
 
-		private void TumbnailsFromRAW_Load(object sender, EventArgs e)
+		private void MainFormLoad(object sender, EventArgs e)
 		{
 			Location = new System.Drawing.Point(0, 0);
 			ListBox1.Height = 238;
