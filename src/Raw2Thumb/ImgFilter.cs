@@ -139,7 +139,7 @@ namespace Raw2Thumb
 				int nOffset = stride - b.Width * 3;
 				int nWidth = b.Width * 3;
 
-				float nContrast = 0;
+				float nLuminance = 0;
 				float nMin = (float)van;
 				float nMax = (float)tot;
 				int nLrMin = van + 10;
@@ -152,16 +152,16 @@ namespace Raw2Thumb
 					{
 						lr = (float)nBrightness;
 						//Y = 0.299 * R + 0.587 * G + 0.114 * B 
-						nContrast = (byte)((0.299 * *(p + 2)) +
+						nLuminance = (byte)((0.299 * *(p + 2)) +
 									(0.587 * *(p + 1)) +
 									(0.114 * *(p)));
 
-						if (nContrast >= van && nContrast <= tot)
+						if (nLuminance >= van && nLuminance <= tot)
 						{
-							if (nContrast < nLrMin)
-								lr *= (((float)nContrast - nMin) / 10f);
-							else if (nContrast > nLrMax)
-								lr *= (((float)nMax - nContrast) / 10f);
+							if (nLuminance < nLrMin)
+								lr *= (((float)nLuminance - nMin) / 10f);
+							else if (nLuminance > nLrMax)
+								lr *= (((float)nMax - nLuminance) / 10f);
 
 							for (int rgb = 0; rgb < 3; ++rgb)
 								p[rgb] = (byte)Math.Min(Math.Max((float)p[rgb] + lr, (float)0), (float)(255));
@@ -189,7 +189,7 @@ namespace Raw2Thumb
 			// pointer to start of image
 			System.IntPtr Scan0 = data.Scan0;
 
-			float nContrast = 0;
+			float nLuminance = 0;
 			float nMin = (float)van;
 			float nMax = (float)tot;
 			int nLrMin = van + 10;
@@ -210,23 +210,23 @@ namespace Raw2Thumb
 						nBrightnessGreen = green;
 						nBrightnessBlue = blue;
 						//Y = 0.299 * R + 0.587 * G + 0.114 * B 
-						nContrast = (byte)((0.299 * *(p + 2)) +
+						nLuminance = (byte)((0.299 * *(p + 2)) +
 									(0.587 * *(p + 1)) +
 									(0.114 * *(p)));
 
-						if (nContrast >= van && nContrast <= tot)
+						if (nLuminance >= van && nLuminance <= tot)
 						{
-							if (nContrast < nLrMin)
+							if (nLuminance < nLrMin)
 							{
-								nBrightnessRed *= (((float)nContrast - nMin) / 10f);
-								nBrightnessGreen *= (((float)nContrast - nMin) / 10f);
-								nBrightnessBlue *= (((float)nContrast - nMin) / 10f);
+								nBrightnessRed *= (((float)nLuminance - nMin) / 10f);
+								nBrightnessGreen *= (((float)nLuminance - nMin) / 10f);
+								nBrightnessBlue *= (((float)nLuminance - nMin) / 10f);
 							}
-							else if (nContrast > nLrMax)
+							else if (nLuminance > nLrMax)
 							{
-								nBrightnessRed *= (((float)nMax - nContrast) / 10f);
-								nBrightnessGreen *= (((float)nMax - nContrast) / 10f);
-								nBrightnessBlue *= (((float)nMax - nContrast) / 10f);
+								nBrightnessRed *= (((float)nMax - nLuminance) / 10f);
+								nBrightnessGreen *= (((float)nMax - nLuminance) / 10f);
+								nBrightnessBlue *= (((float)nMax - nLuminance) / 10f);
 							}
 
 							*(p + 2) = (byte)Math.Min(Math.Max((float)*(p + 2) + nBrightnessRed, (float)0), (float)(255));
