@@ -41,12 +41,12 @@ namespace Raw2Thumb
 					{
 						if (Min)
 						{
-							nDiff = (int)*p1 - (int)*p2;
+							nDiff = *p1 - *p2;
 							*p1 = (nDiff < 0) ? (byte)0 : (byte)(nDiff);
 						}
 						else
 						{
-							nVal = (int)*p1 + (int)*p2;
+							nVal = *p1 + *p2;
 							*p1 = (nVal > 255) ? (byte)255 : (byte)(nVal);
 
 						}
@@ -140,8 +140,8 @@ namespace Raw2Thumb
 				int nWidth = b.Width * 3;
 
 				float nLuminance = 0;
-				float nMin = (float)van;
-				float nMax = (float)tot;
+				float nMin = van;
+				float nMax = tot;
 				int nLrMin = van + 10;
 				int nLrMax = tot - 10;
 
@@ -150,7 +150,7 @@ namespace Raw2Thumb
 				{
 					for (int x = 0; x < nWidth; x += 3)
 					{
-						lr = (float)nBrightness;
+						lr = nBrightness;
 						//Y = 0.299 * R + 0.587 * G + 0.114 * B 
 						nLuminance = (byte)((0.299 * *(p + 2)) +
 									(0.587 * *(p + 1)) +
@@ -159,12 +159,12 @@ namespace Raw2Thumb
 						if (nLuminance >= van && nLuminance <= tot)
 						{
 							if (nLuminance < nLrMin)
-								lr *= (((float)nLuminance - nMin) / 10f);
+								lr *= ((nLuminance - nMin) / 10f);
 							else if (nLuminance > nLrMax)
-								lr *= (((float)nMax - nLuminance) / 10f);
+								lr *= ((nMax - nLuminance) / 10f);
 
 							for (int rgb = 0; rgb < 3; ++rgb)
-								p[rgb] = (byte)Math.Min(Math.Max((float)p[rgb] + lr, (float)0), (float)(255));
+								p[rgb] = (byte)Math.Min(Math.Max(p[rgb] + lr, 0), 255);
 						}
 
 						p += 3;
@@ -190,8 +190,8 @@ namespace Raw2Thumb
 			System.IntPtr Scan0 = data.Scan0;
 
 			float nLuminance = 0;
-			float nMin = (float)van;
-			float nMax = (float)tot;
+			float nMin = van;
+			float nMax = tot;
 			int nLrMin = van + 10;
 			int nLrMax = tot - 10;
 			float nBrightnessRed, nBrightnessGreen, nBrightnessBlue;
@@ -218,20 +218,20 @@ namespace Raw2Thumb
 						{
 							if (nLuminance < nLrMin)
 							{
-								nBrightnessRed *= (((float)nLuminance - nMin) / 10f);
-								nBrightnessGreen *= (((float)nLuminance - nMin) / 10f);
-								nBrightnessBlue *= (((float)nLuminance - nMin) / 10f);
+								nBrightnessRed *= ((nLuminance - nMin) / 10f);
+								nBrightnessGreen *= ((nLuminance - nMin) / 10f);
+								nBrightnessBlue *= ((nLuminance - nMin) / 10f);
 							}
 							else if (nLuminance > nLrMax)
 							{
-								nBrightnessRed *= (((float)nMax - nLuminance) / 10f);
-								nBrightnessGreen *= (((float)nMax - nLuminance) / 10f);
-								nBrightnessBlue *= (((float)nMax - nLuminance) / 10f);
+								nBrightnessRed *= ((nMax - nLuminance) / 10f);
+								nBrightnessGreen *= ((nMax - nLuminance) / 10f);
+								nBrightnessBlue *= ((nMax - nLuminance) / 10f);
 							}
 
-							*(p + 2) = (byte)Math.Min(Math.Max((float)*(p + 2) + nBrightnessRed, (float)0), (float)(255));
-							*(p + 1) = (byte)Math.Min(Math.Max((float)*(p + 1) + nBrightnessGreen, (float)0), (float)(255));
-							*(p) = (byte)Math.Min(Math.Max((float)*(p) + nBrightnessBlue, (float)0), (float)(255));
+							*(p + 2) = (byte)Math.Min(Math.Max(*(p + 2) + nBrightnessRed, 0), 255);
+							*(p + 1) = (byte)Math.Min(Math.Max(*(p + 1) + nBrightnessGreen, 0), 255);
+							*(p) = (byte)Math.Min(Math.Max(*(p) + nBrightnessBlue, 0), 255);
 						}
 						p += 3;
 					}
